@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.UI;
 
 public static class Program {
 	public static void Main(string[] args) {
@@ -15,7 +14,7 @@ public static class Program {
 			if (t[0] == "wait") {
 				Engine.Play(float.Parse(t[1]));
 			} else {
-				if (t[0] == "zoom" || t[0] == "light") ((Slider)GameObject.Find(t[0]).GetComponent(typeof(Slider))).value = float.Parse(t[1]);
+				if (t[0] == "zoom" || t[0] == "light") (t[0] == "zoom" ? scene.view.zoom : scene.view.brig).value = float.Parse(t[1]);
 				else if (t[0] != "back") GameObject.Find(t[0])?.SendMessage(t[1]);
 				Engine.Frame(1 / 60f, t[0] == "back" ? new[] { KeyCode.Escape } : new KeyCode[0]);
 			}
