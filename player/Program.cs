@@ -5,7 +5,7 @@ using UnityEngine;
 public static class Program {
 	public static void Main(string[] args) {
 		Scene scene = new Scene(int.Parse(args[0]), int.Parse(args[1]), float.Parse(args[2]), args.Skip(3).ToArray());
-		Engine.Frame(1 / 60f);
+		Engine.Play(0.05f);
 		scene.Print();
 		string line;
 		while (!Application.quit && (line = Console.ReadLine()) != null) {

@@ -27,6 +27,7 @@ public class Jobs {
 		s = new Scene(1080, 1920, 420, cameras);
 		s.view.zoom.value = 1;
 		Frame();
+		Frame();
 		WebCamTexture cam = (WebCamTexture)s.view.rawImage.texture;
 		Assert.Equal(name, cam.deviceName);
 		Assert.Same(cam, s.view.rawImage.material.mainTexture);

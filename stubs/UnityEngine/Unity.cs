@@ -73,10 +73,15 @@ namespace UnityEngine {
 	public class WebCamTexture : Texture {
 		public static WebCamDevice[] devices;
 		public string deviceName;
-		public int width = 640, height = 480;
+		public int width = 16, height = 16;
 		public bool isPlaying;
 		public WebCamTexture(string name) { deviceName = name; }
-		public void Play() => isPlaying = true;
+		public void Play() { isPlaying = true; Engine.Run(Open()); }
+		IEnumerator Open() {
+			yield return null;
+			width = 640;
+			height = 480;
+		}
 		public void Pause() => isPlaying = false;
 	}
 
@@ -91,7 +96,7 @@ namespace UnityEngine {
 		public GameObject gameObject;
 		public RectTransform transform => gameObject.transform;
 		public Component GetComponent(Type type) => gameObject.GetComponent(type);
-		internal void Call(string method) => GetType().GetMethod(method, Type.EmptyTypes)?.Invoke(this, null);
+		internal object Call(string method) => GetType().GetMethod(method, Type.EmptyTypes)?.Invoke(this, null);
 	}
 
 	public class Transform : Component {
@@ -149,17 +154,18 @@ namespace UnityEngine {
 		}
 
 		internal static void Run(IEnumerator routine) {
-			if (routine.MoveNext()) waiting.Add((routine, now + ((WaitForSeconds)routine.Current).seconds));
+			if (routine.MoveNext()) waiting.Add((routine, now + ((routine.Current as WaitForSeconds)?.seconds ?? 0)));
 		}
 
 		public static void Frame(float dt, params KeyCode[] keys) {
 			Time.deltaTime = dt;
 			now += dt;
 			Input.down = keys;
+			var due = waiting.ToArray();
 			Component[] all = objects.SelectMany(o => o.parts).ToArray();
-			foreach (Component c in all) if (started.Add(c)) c.Call("Start");
+			foreach (Component c in all) if (started.Add(c) && c.Call("Start") is IEnumerator r) Run(r);
 			foreach (Component c in all) c.Call("Update");
-			foreach (var w in waiting.ToArray()) {
+			foreach (var w in due) {
 				if (now < w.at) continue;
 				waiting.Remove(w);
 				Run(w.routine);

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -12,7 +13,7 @@ public class Zerkalo : MonoBehaviour {
 	public Image playPauseImg;
 	public Sprite[] playPauseSourse;
 
-	public void Start () {
+	public IEnumerator Start () {
 		WebCamDevice[] devices = WebCamTexture.devices;
 		string  backDeviceName =null;
 		if (devices.Length > 1) backDeviceName = devices[1].name; else backDeviceName = devices[0].name;
@@ -20,11 +21,12 @@ public class Zerkalo : MonoBehaviour {
 		rawImage.texture = webCamText;
 		rawImage.material.mainTexture = webCamText;
 		webCamText.Play();
+		recT = (RectTransform)gameObject.GetComponent(typeof(RectTransform));
+		while (webCamText.width <= 16) yield return null;
 		float width = webCamText.width;
 		float height = webCamText.height;
 		float scrWidth = Screen.height;
 		float newHeight = scrWidth / (width/height);
-		recT = (RectTransform)gameObject.GetComponent(typeof(RectTransform));
 		Vector2 sizeX = recT.sizeDelta;
 		sizeX.x = scrWidth;
 		recT.sizeDelta = sizeX;
