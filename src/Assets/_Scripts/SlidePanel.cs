@@ -15,27 +15,23 @@ public class SlidePanel : MonoBehaviour {
 		panel = (RectTransform) GetComponent(typeof(RectTransform));
 		startPosition = panel.transform.position;
 		if (left == true)  {
-			float i = -panel.rect.width / 2;
 			Vector3 temp = panel.transform.position;
-			temp.x = i;
+			temp.x = -panel.rect.width / 2;
 			panel.transform.position = temp;
 		}
 		if (top == true) {
-			float i = Screen.height + panel.rect.height /2;
 			Vector3 temp = panel.transform.position;
-			temp.y = i;
+			temp.y = Screen.height + panel.rect.height /2;
 			panel.transform.position = temp;
 		}
 		if (right == true) {
-			float i = Screen.width + panel.rect.width /2;
 			Vector3 temp = panel.transform.position;
-			temp.x = i;
+			temp.x = Screen.width + panel.rect.width /2;
 			panel.transform.position = temp;
 		}
 		if (bottom == true) {
-			float i = -panel.rect.height /2;
 			Vector3 temp = panel.transform.position;
-			temp.y = i;
+			temp.y = -panel.rect.height /2;
 			panel.transform.position = temp;	
 		}
 		endPosition = panel.transform.position;
