@@ -15,9 +15,9 @@ public class Zerkalo : MonoBehaviour {
 
 	public IEnumerator Start () {
 		WebCamDevice[] devices = WebCamTexture.devices;
-		string  backDeviceName =null;
-		if (devices.Length > 1) backDeviceName = devices[1].name; else backDeviceName = devices[0].name;
-		webCamText = new WebCamTexture(backDeviceName);
+		string deviceName = null;
+		if (devices.Length > 1) deviceName = devices[1].name; else deviceName = devices[0].name;
+		webCamText = new WebCamTexture(deviceName);
 		rawImage.texture = webCamText;
 		rawImage.material.mainTexture = webCamText;
 		webCamText.Play();
