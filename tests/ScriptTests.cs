@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-public class Jobs {
+public class ScriptTests {
 	Scene s = new Scene(1080, 1920, 420, "back", "front");
 
 	static void Frame() => Engine.Frame(1 / 60f);
